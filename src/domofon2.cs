@@ -272,6 +272,11 @@ namespace domofon2
             if (PhoneSerialPort.IsOpen == false)
                 throw (new Exception("Port not open."));
 
+            // Mono's SerialPort.ReadExisting waits for ReadTimeout and throws when nothing has
+            // arrived, where .NET returns an empty string.
+            if (PhoneSerialPort.BytesToRead == 0)
+                return "";
+
             return PhoneSerialPort.ReadExisting();
             }
 
