@@ -299,7 +299,7 @@ namespace domofon2
             {
             List<sSMS> list = new List<sSMS>();
 
-            Write("AT+CMGF=0");
+            Write("AT+CMGF=1");
 
             // Reads stored messages one index at a time starting at 0 and stops at the first reply
             // that has no "OK".
@@ -317,9 +317,9 @@ namespace domofon2
                 Regex regex = new Regex("\\\"[^\\\"]*\\\"");
                 MatchCollection matches = regex.Matches(data);
 
-                // Replies with fewer than two quoted fields are skipped and the next index is
-                // tried.
-                if (matches.Count < 2)
+                // Replies with fewer than three quoted fields (status, sender, date) are skipped and
+                // the next index is tried.
+                if (matches.Count < 3)
                     continue;
 
                 string str = "";
@@ -329,7 +329,7 @@ namespace domofon2
                 sSMS msg;
                 msg.from = str;
 
-                str = matches[1].Value;
+                str = matches[2].Value;
                 str = str.Substring(1, str.Length - 2);
                 msg.date = str;
 
@@ -360,9 +360,9 @@ namespace domofon2
 
             data = Read();
 
-            // Only a lowercase "error" in the reply is treated as failure; any other reply counts
-            // as sent.
-            if (data.LastIndexOf("error") >= 0)
+            // An "ERROR" or "+CMS ERROR" in the reply, in any case, is treated as failure; any
+            // other reply counts as sent.
+            if (data.LastIndexOf("error", StringComparison.OrdinalIgnoreCase) >= 0)
                 return false;
 
             return true;
@@ -463,8 +463,10 @@ namespace domofon2
         public uint GetToPhoneBookNum()
             {
             Write("AT+CPBW=?");
+            Read();
 
-            return 0;
+            // The entries are taken to stand from index 1 on, so their count is the last index.
+            return (uint)GetPhoneBook().Count;
             }
 
         public bool AddToPhoneBook(string Name, string nr)
@@ -476,8 +478,8 @@ namespace domofon2
             if (Name != null)
                 Name = Name.Replace("\"", "");
 
-            // Writes to index num + 1; with GetToPhoneBookNum returning 0 this is always index 1.
-            // Type 129 is sent with every number.
+            // Writes to index num + 1, after the entries already stored. Type 129 is sent with
+            // every number.
             Write("AT+CPBW=" + (num + 1).ToString() + ",\"" + nr + "\",129,\"" + Name + "\"");
 
             string data;
@@ -712,11 +714,11 @@ namespace domofon2
 
         public bool validateNR(string prefix, int nr)
             {
-            // prefix[0] throws on an empty string, so the first check needs at least one
-            // character; a valid prefix is "+" and two digits, e.g. "+48".
-            if (prefix[0] != '+')
-                return false;
+            // The length is checked before prefix[0], which would throw on an empty string; a valid
+            // prefix is "+" and two digits, e.g. "+48".
             if (prefix.Length != 3)
+                return false;
+            if (prefix[0] != '+')
                 return false;
             if (nr <= 0)
                 return false;

@@ -128,7 +128,7 @@ class Modem:
         return "\r\nERROR\r\n"
 
     def network(self, line):
-        words = line.split(None, 2)
+        words = line.strip().split(None, 2)
         if len(words) == 3 and words[0] == "sms":
             self.inbox.append((words[1], time.strftime("%y/%m/%d,%H:%M:%S+00", time.gmtime()), words[2]))
             print("stored SMS from " + words[1], flush=True)

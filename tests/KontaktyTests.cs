@@ -42,6 +42,7 @@ namespace domofon2.Tests
             Assert.False(kontakty.validateNR("048", 600100200));
             Assert.False(kontakty.validateNR("+4", 600100200));
             Assert.False(kontakty.validateNR("+480", 600100200));
+            Assert.False(kontakty.validateNR("", 600100200));
             Assert.False(kontakty.validateNR("+48", 0));
             }
         }

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 namespace domofon2.Tests
@@ -36,13 +38,41 @@ namespace domofon2.Tests
             }
 
         [Fact]
-        public void SendSms_HandsNumberAndTextToTheModemOnceConnected()
+        public void SendSms_HandsNumberAndTextToTheModemAndReportsARefusal()
             {
             Assert.False(new cTelefonGSM().SendSms("+48600100200", "Gate open"));
             using (ModemStub modem = new ModemStub())
                 {
                 Assert.True(modem.Connect().SendSms("+48600100200", "Gate open"));
                 Assert.Equal("SMS to +48600100200: Gate open", modem.ReadLine());
+                Assert.False(modem.Connect().SendSms("", "Gate open"));
+                }
+            }
+
+        [Fact]
+        public void GetSmsList_GivesSenderDateAndTextOfEachMessage()
+            {
+            using (ModemStub modem = new ModemStub())
+                {
+                modem.Network("sms +48600100200 Open the gate");
+                modem.Network("sms +48600100300 Close the gate");
+                cTelefonGSM telefon = modem.Connect();
+
+                // GetSmsList shows each reply in a MessageBox; the timer ticks inside its loop and
+                // closes it.
+                List<cTelefonGSM.sSMS> list;
+                using (Timer timer = new Timer())
+                    {
+                    timer.Interval = 100;
+                    timer.Tick += (sender, e) => Application.OpenForms.Cast<Form>().ToList().ForEach(box => box.Close());
+                    timer.Start();
+                    list = telefon.GetSmsList();
+                    }
+
+                Assert.Equal(new[] { "+48600100200", "+48600100300" }, list.Select(sms => sms.from));
+                Assert.Matches(@"^\d\d/\d\d/\d\d,\d\d:\d\d:\d\d\+00$", list[1].date);
+                Assert.Contains("\r\nOpen the gate\r\n", list[0].text);
+                Assert.Contains("\r\nClose the gate\r\n", list[1].text);
                 }
             }
 
@@ -77,14 +107,14 @@ namespace domofon2.Tests
             }
 
         [Fact]
-        public void GetPhoneBook_GivesNumberAndNameOfEachEntry()
+        public void AddToPhoneBook_KeepsEachEntryAndGetPhoneBookReadsThemBack()
             {
             using (ModemStub modem = new ModemStub())
                 {
                 cTelefonGSM telefon = modem.Connect();
-                telefon.Write("AT+CPBW=1,\"+48600100200\",145,\"Gate\"");
-                telefon.Write("AT+CPBW=2,\"+48600100300\",145,\"Office\"");
-                telefon.Read();
+                Assert.True(telefon.AddToPhoneBook("Gate", "+48600100200"));
+                Assert.True(telefon.AddToPhoneBook("Office", "+48600100300"));
+                Assert.False(telefon.AddToPhoneBook("Nobody", ""));
                 Assert.Equal(new[] { "+48600100200 Gate", "+48600100300 Office" }, telefon.GetPhoneBook().Select(entry => entry.nr + " " + entry.name));
                 }
             }
