@@ -156,10 +156,10 @@ def main():
         if master in ready:
             modem.received(os.read(master, 4096))
         if sys.stdin in ready:
-            line = sys.stdin.readline()
-            if line:
+            data = os.read(sys.stdin.fileno(), 4096)
+            for line in data.decode().splitlines():
                 modem.network(line)
-            else:
+            if not data:
                 inputs.remove(sys.stdin)
         while modem.later and modem.later[0][0] <= time.time():
             modem.send(modem.later.pop(0)[1])
