@@ -45,7 +45,6 @@ class Modem:
         self.inbox = []      # (from, date, text)
         self.phone_book = {}  # index: (number, type, name)
         self.ringing = False
-        self.in_call = False
         self.sms_to = None   # the number while the text of a message is being typed
         self.sms_text = ""
         self.line = ""
@@ -82,14 +81,14 @@ class Modem:
         command = line.upper()
         if command in ("AT", "ATH", "AT+CHUP"):
             if command != "AT":
-                self.ringing = self.in_call = False
+                self.ringing = False
             return "\r\nOK\r\n"
         if command == "ATI":
             return "\r\nGSM modem stand-in\r\n\r\nOK\r\n"
         if command == "ATA":
             if not self.ringing:
                 return "\r\nNO CARRIER\r\n"
-            self.ringing, self.in_call = False, True
+            self.ringing = False
             return "\r\nOK\r\n"
         if command == "AT+CLAC":
             return "\r\n" + "\r\n".join(COMMANDS) + "\r\n\r\nOK\r\n"

@@ -29,12 +29,13 @@ namespace domofon2.Tests
             return telefon;
             }
 
-        // Does what the network would (see the stand-in's usage); returns the line it prints then.
-        public string Network(string line)
+        // Does what the network would (see the stand-in's usage), and waits for the line that the
+        // stand-in prints once it is done.
+        public void Network(string line)
             {
             process.StandardInput.WriteLine(line);
             process.StandardInput.Flush();
-            return ReadLine();
+            ReadLine();
             }
 
         public string ReadLine()
