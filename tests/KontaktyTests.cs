@@ -1,7 +1,8 @@
 using System.IO;
 using Xunit;
 
-// Form1 and the modem tests share one display and fixed ports, so the tests run one at a time.
+// The form and message-box tests share one display, and the form test changes the working
+// directory of the whole test process, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace domofon2.Tests
