@@ -155,7 +155,8 @@ namespace domofon2
                 return false;
                 }
 
-            OpenPort(port);
+            if (OpenPort(port) == false)
+                return false;
 
             OpenLock = Connectionlock;
 
@@ -514,7 +515,7 @@ namespace domofon2
 
             PlainChars = PlainChars + "@£$¥èéùìòÇ`Øø`Åå";
             PlainChars = PlainChars + "Δ_ΦΓΛΩΠΨΣΘΞ`ÆæßÉ";
-            PlainChars = PlainChars + " !\"#¤%&'()*=,-./";
+            PlainChars = PlainChars + " !\"#¤%&'()*+,-./";
             PlainChars = PlainChars + "0123456789:;<=>?";
             PlainChars = PlainChars + "¡ABCDEFGHIJKLMNO";
             PlainChars = PlainChars + "PQRSTUVWXYZÄÖÑÜ`";
@@ -567,17 +568,21 @@ namespace domofon2
         private static string EncodeToGSM(string str)
             {
             string strhx = "";
-            // Characters are processed from the last one backwards, and step counts down by one
-            // per character, so the amount of carry passed between neighbouring septets shrinks by
-            // one bit each time; e.g. for "*100#" (length 5) step starts at 4, giving five leading
-            // zero bits in overflow.
-            int step = str.Length % 8 - 1;
+            // Characters are processed from the last one backwards, and step is the position of
+            // each character in its group of eight (counting down, 7 after 0), so the amount of
+            // carry passed between neighbouring septets shrinks by one bit each time; e.g. for
+            // "*100#" (length 5) step starts at 4, giving five leading zero bits in overflow.
+            int step = (str.Length - 1) % 8;
             string overflow = "";
 
             for (int i = 0; i <= step; ++i)
                 {
                 overflow = overflow + "0";
                 }
+
+            // Seven spare bits at the end would be read as '@', so they are filled with a CR.
+            if (step == 6)
+                overflow = "0001101";
 
             for (int i = str.Length - 1; i >= 0; --i)
                 {
@@ -587,8 +592,17 @@ namespace domofon2
                 // the 7-bit packing below.
                 string h = GSMChar(str[i].ToString());
                 string l = Convert.ToString(Convert.ToInt32(h, 16), 2);
-                if (l.Length < 8)
+                while (l.Length < 7)
                     l = "0" + l;
+
+                // The eighth character of a group has no byte of its own: all its seven bits are
+                // carried into the byte of the character to its left.
+                if (step == 7)
+                    {
+                    overflow = l;
+                    step--;
+                    continue;
+                    }
 
                 // The high 7-step bits of this character are joined after the carried overflow
                 // bits to make one output byte; the remaining low bits become the overflow for the
@@ -605,7 +619,7 @@ namespace domofon2
                 // Stores the low bits that were not used in this byte so the next, earlier
                 // character can prefix them.
                 overflow = l.Substring(7 - step);
-                step--;
+                step = (step + 7) % 8;
                 }
 
             return strhx;

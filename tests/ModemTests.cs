@@ -123,7 +123,11 @@ namespace domofon2.Tests
         public void USSD_SendsTheCodePackedAndDecodesTheReply()
             {
             using (ModemStub modem = new ModemStub())
-                Assert.Equal("Received *100#", modem.Connect().USSD("*100#"));
+                {
+                cTelefonGSM telefon = modem.Connect();
+                Assert.Equal("Received *100#", telefon.USSD("*100#"));
+                Assert.Equal("Received *100*+48600100#", telefon.USSD("*100*+48600100#"));
+                }
             }
 
         [Fact]
