@@ -4,35 +4,8 @@ using System.Text;
 using System.IO;
 using System.IO.Ports;
 using System.Text.RegularExpressions;
-using System.CodeDom.Compiler;
-using System.ComponentModel;
-using System.Configuration;
-using System.Diagnostics;
-using System.Runtime;
 using System.Threading;
 using System.Windows.Forms;
-using System.ComponentModel.Design;
-using System.Diagnostics.CodeAnalysis;
-using System.Drawing.Design;
-using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
-using System.Drawing.Printing;
-using System.Drawing.Text;
-using System.Globalization;
-using System.Linq;
-using System.Net.NetworkInformation;
-using System.Net.Configuration;
-using System.Reflection;
-using System.Resources;
-using System.Runtime.ConstrainedExecution;
-using System.Runtime.InteropServices;
-using System.Runtime.Versioning;
-using System.Runtime.CompilerServices;
-using System.Security;
-using System.Security.Cryptography;
-using System.Security.Permissions;
-using System.Security.Principal;
-using System.Windows.Forms.Layout;
 
 namespace domofon2
     {
