@@ -55,9 +55,6 @@ namespace domofon2
                 {
                 PhoneSerialPort.Open();
                 }
-            catch (TimeoutException) {
-                return false;
-                }
             catch (Exception)
                 {
                 return false;
@@ -282,7 +279,7 @@ namespace domofon2
                 Write("AT+CMGR=" + nr.ToString());
 
                 string data;
-                data = data = Read();
+                data = Read();
                 if (data.IndexOf("OK") == -1)
                     break;
 
@@ -401,7 +398,6 @@ namespace domofon2
             string data = Read();
 
             string[] sLine = data.Split("\n".ToCharArray());
-            int i = 0;
 
             foreach (string line in sLine)
                 {
@@ -428,7 +424,6 @@ namespace domofon2
                 spbe.name = str;
 
                 list.Add(spbe);
-                ++i;
                 }
             
             return list;
@@ -457,7 +452,7 @@ namespace domofon2
             Write("AT+CPBW=" + (num + 1).ToString() + ",\"" + nr + "\",129,\"" + Name + "\"");
 
             string data;
-            data = data = Read();
+            data = Read();
 
             if (data.IndexOf("OK") == -1)
                 return false;
