@@ -77,7 +77,7 @@ namespace domofon2
 
         private void buttonAnswer_Click(object sender, EventArgs e)
             {
-            telefon.AnwserCall();
+            telefon.AnswerCall();
             Output(telefon.Read());
             }
 

@@ -89,10 +89,10 @@ namespace domofon2
                 else
                     {
                     string data = Read();
-                    int per1 = data.IndexOf("AT");
-                    int per2 = data.IndexOf("OK");
+                    int atPos = data.IndexOf("AT");
+                    int okPos = data.IndexOf("OK");
 
-                    if (per1 >= 0 && per2 >= 0)
+                    if (atPos >= 0 && okPos >= 0)
                         status = 1; //Yes, it is GSM modem
                     else
                         status = -3; //NO, not a GSM modem
@@ -339,7 +339,7 @@ namespace domofon2
             return true;
             }
 
-        public void AnwserCall()
+        public void AnswerCall()
             {
             if (IsOK() == false)
                 return;

@@ -77,20 +77,20 @@ namespace domofon2.Tests
             }
 
         [Fact]
-        public void AnwserCall_TakesOnlyARingingCallAndEndCallEndsIt()
+        public void AnswerCall_TakesOnlyARingingCallAndEndCallEndsIt()
             {
             using (ModemStub modem = new ModemStub())
                 {
                 cTelefonGSM telefon = modem.Connect();
-                telefon.AnwserCall();
+                telefon.AnswerCall();
                 Assert.EndsWith("NO CARRIER\r\n", telefon.Read());
 
                 modem.Network("ring +48600100200");
-                telefon.AnwserCall();
+                telefon.AnswerCall();
                 Assert.EndsWith("ATA\r\n\r\nOK\r\n", telefon.Read());
                 telefon.EndCall();
                 Assert.EndsWith("ATH\r\n\r\nOK\r\nAT+CHUP\r\n\r\nOK\r\n", telefon.Read());
-                telefon.AnwserCall();
+                telefon.AnswerCall();
                 Assert.EndsWith("NO CARRIER\r\n", telefon.Read());
                 }
             }
